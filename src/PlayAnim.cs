@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PlayAnim : MonoBehaviour {
+	
+	void Update () {
+        if (!animation.isPlaying)
+        {
+            animation.Play();
+        }
+	} 
+}
