@@ -280,21 +280,27 @@ public class GameTests
         Assert.Contains(GUI.drawn, c => c.texture == shown);
     }
 
-    [Fact]
-    public void StageCompleteMenuPausesAndLeadsOn()
+    // Shows an end menu: it pauses the game and More opens the URL; hidden, it draws nothing; then shown again.
+    void ShowPressMoreAndHide(dynamic menu, string more, string url)
     {
-        var menu = Scenes.Art(Scenes.New<StageCompleteMenu>("StageComplete"));
         menu.pGameCtrl = PauseControl();
+        Frames(1);
         menu.SetActive();
         Frames(1);
         Assert.Equal(0, Time.timeScale);
-        Press("btnMore");
-        Assert.Single(Lines("OpenURL http://www.vk.com/sample_dev"));
+        Press(more);
+        Assert.Single(Lines("OpenURL " + url));
         menu.SetUnActive();
         Frames(1);
         Assert.Empty(GUI.drawn);
         menu.SetActive();
         Frames(1);
+    }
+
+    [Fact]
+    public void StageCompleteMenuPausesAndLeadsOn()
+    {
+        ShowPressMoreAndHide(Scenes.Art(Scenes.New<StageCompleteMenu>("StageComplete")), "btnMore", "http://www.vk.com/sample_dev");
         Press("btnMainMenu");
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.Equal(1, Time.timeScale);
@@ -303,19 +309,7 @@ public class GameTests
     [Fact]
     public void StageLoseMenuPausesAndLeadsOn()
     {
-        var menu = Scenes.New<StageLoseMenu>("StageLose");
-        menu.pGameCtrl = PauseControl();
-        Frames(1);
-        menu.SetActive();
-        Frames(1);
-        Assert.Equal(0, Time.timeScale);
-        Press("More");
-        Assert.Single(Lines("OpenURL http://www.vk.com/sample_dev"));
-        menu.SetUnActive();
-        Frames(1);
-        Assert.Empty(GUI.drawn);
-        menu.SetActive();
-        Frames(1);
+        ShowPressMoreAndHide(Scenes.New<StageLoseMenu>("StageLose"), "More", "http://www.vk.com/sample_dev");
         Press("Game");
         Assert.Equal("LoadingGame", Application.loadedLevelName);
         Assert.Equal(1, Time.timeScale);
@@ -324,17 +318,8 @@ public class GameTests
     [Fact]
     public void GameCompleteMenuPausesAndOffersMore()
     {
-        var menu = Scenes.New<GameCompleteMenu>("GameComplete");
-        menu.pGameCtrl = PauseControl();
-        Frames(1);
-        menu.SetActive();
-        Frames(1);
-        Assert.Equal(0, Time.timeScale);
-        Press("More");
-        Assert.Single(Lines("OpenURL http://www.games.example/more"));
-        menu.SetUnActive();
-        Frames(1);
-        Assert.Empty(GUI.drawn);
+        ShowPressMoreAndHide(Scenes.New<GameCompleteMenu>("GameComplete"), "More", "http://www.games.example/more");
+        Assert.Contains(GUI.drawn, c => c.text == "Congratulations!!! Game is complete");
     }
 
     [Fact]
