@@ -27,8 +27,8 @@ public static class Scenes
         }
     }
 
-    // The star pickups update before Level1 counts them, GoldGUI starts before Level1 sets its
-    // target, and the pause menu draws before Level1 opens it on Escape.
+    // The star pickups update before Level1 counts them, and the pause menu draws before Level1
+    // opens it on Escape.
     static void Level()
     {
         var car = New<RigidbodySleepOnAwake>("Car").gameObject.AddComponent<JControlledCar>();

@@ -62,7 +62,7 @@ public class ExitMenuControl : MonoBehaviour
 		}
 		
 		// Checked each OnGUI pass, so Escape works like No.
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("MainMenu");
 		}

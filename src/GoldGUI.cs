@@ -11,7 +11,7 @@ public class GoldGUI : MonoBehaviour
 	private string sTxt;
 
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		// Uses the same width bands as GUITimer: 15, 25, 35 or 50.
 		if(Screen.width < 800)

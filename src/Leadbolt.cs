@@ -35,5 +35,7 @@ public class Leadbolt : MonoBehaviour {
 		{					
 			imply.Call("loadAd",advId);
 		}	
+		campaignCatergory.Dispose();
+		jc.Dispose();
 	}
 }

@@ -75,7 +75,7 @@ public class MainMenuControl : MonoBehaviour {
         if (GUI.Button(new Rect(Screen.width * 0.88f, Screen.height * 0.05f, Screen.width / 15f, Screen.width / 15f), "", stExit))
             { Application.LoadLevel("Exit"); }
         //Back на планшетах и мобиле
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
             { Application.LoadLevel("Exit"); }
 
         fLWidth = Screen.width / 5.5f;

@@ -65,7 +65,7 @@ public class _PauseMenuControl : MonoBehaviour {
             {
                 pGameCtrl.UnPause(); bIsPauseMenu = false; return;
             }
-            else if (Input.GetKey(KeyCode.Escape))
+            else if (Input.GetKey(KeyCode.Escape) && bResumeBtnActive)
             { pGameCtrl.UnPause(); bIsPauseMenu = false; return; }
 
             fY += fYHeight + Screen.height / 40;

@@ -22,6 +22,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> destroys = new List<Object>();
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> lastKeys = new HashSet<KeyCode>();
         internal static bool pressed;
         internal static string nextLevel;
         internal static AsyncOperation loading;
@@ -33,7 +34,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var o in objects.ToArray()) o.Remove();
-            coroutines.Clear(); destroys.Clear(); keys.Clear(); PlayerPrefs.values.Clear(); GUI.drawn.Clear();
+            coroutines.Clear(); destroys.Clear(); keys.Clear(); lastKeys.Clear(); PlayerPrefs.values.Clear(); GUI.drawn.Clear();
             pressed = quitAsked = AudioListener.pause = false;
             nextLevel = Application.loadedLevelName = null;
             loading = null;
@@ -52,6 +53,7 @@ namespace UnityEngine
             Input.mousePosition = new Vector3(x, Screen.height - y, 0);
         }
 
+        // Holds a key down during the next frame; a key held over several frames is held before each.
         public static void Hold(KeyCode key) { keys.Add(key); }
 
         public static void Load(string level)
@@ -87,6 +89,8 @@ namespace UnityEngine
             foreach (var o in destroys.ToArray()) o.Remove();
             destroys.Clear();
             if (nextLevel != null) Load(nextLevel);
+            lastKeys.Clear();
+            lastKeys.UnionWith(keys);
             keys.Clear();
             pressed = false;
         }
@@ -138,6 +142,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return GetKey(key) && !Engine.lastKeys.Contains(key); }
         public static bool GetMouseButton(int button) { return button == 0 && Engine.pressed; }
     }
 

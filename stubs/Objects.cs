@@ -43,7 +43,7 @@ namespace UnityEngine
             component.gameObject = this;
             components.Add(component);
             if (component is MonoBehaviour behaviour) Engine.behaviours.Add(behaviour);
-            if (Live) { component.Send("Awake"); component.Send("OnEnable"); }
+            if (Live) { component.Wake(); component.Send("OnEnable"); }
             return component;
         }
 
@@ -53,7 +53,7 @@ namespace UnityEngine
         {
             bool wasLive = Live;
             activeSelf = value;
-            if (!wasLive && Live) foreach (var c in components.ToArray()) c.Send("OnEnable");
+            if (!wasLive && Live) foreach (var c in components.ToArray()) { c.Wake(); c.Send("OnEnable"); }
             Engine.coroutines.RemoveAll(c => !c.owner.gameObject.Live);
         }
 
@@ -72,6 +72,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+        bool awake;
         public Transform transform => gameObject.transform;
         public GUIText guiText => GetComponent<GUIText>();
         public GUITexture guiTexture => GetComponent<GUITexture>();
@@ -86,6 +87,9 @@ namespace UnityEngine
             return gameObject.components.OfType<T>()
                 .Concat(transform.children.SelectMany(c => c.GetComponentsInChildren<T>())).ToArray();
         }
+
+        // Awake comes once, when the object is first active.
+        internal void Wake() { if (!awake) { awake = true; Send("Awake"); } }
 
         // Calls a message such as Start or Update by name, public or private, as the engine does.
         internal object Send(string message)

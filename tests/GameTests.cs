@@ -43,6 +43,11 @@ public class GameTests
         Frames(1);
     }
 
+    static void HoldEscape(int frames)
+    {
+        for (int i = 0; i < frames; i++) { Engine.Hold(KeyCode.Escape); Frames(1); }
+    }
+
     static T One<T>() { return Engine.All<T>().First(); }
 
     string[] Lines(string part) { return output.ToString().Split('\n').Where(l => l.Contains(part)).ToArray(); }
@@ -78,8 +83,7 @@ public class GameTests
         Press("btnExit");
         Assert.Equal("Exit", Application.loadedLevelName);
         Open("MainMenu");
-        Engine.Hold(KeyCode.Escape);
-        Frames(1);
+        HoldEscape(2);
         Assert.Equal("Exit", Application.loadedLevelName);
     }
 
@@ -90,8 +94,7 @@ public class GameTests
         Press("btnNo");
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Open("Exit");
-        Engine.Hold(KeyCode.Escape);
-        Frames(1);
+        HoldEscape(2);
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Open("Exit");
         Press("btnYes");
@@ -125,6 +128,9 @@ public class GameTests
         One<Level1>().fMaxLevelTime = 1;
         Frames(55);
         Assert.Contains(GUI.drawn, c => c.texture == "tLosing");
+        HoldEscape(1);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Contains(GUI.drawn, c => c.texture == "btnRestart");
     }
 
     [Fact]
@@ -219,8 +225,12 @@ public class GameTests
     public void GoldTargetFollowsTheSavedLevel(int level, int target)
     {
         PlayerPrefs.SetInt("CurrentLevel", level);
-        var gold = Scenes.New<GUIText>("Gold").gameObject.AddComponent<GoldGUI>();
+        var body = new GameObject("Gold");
+        body.SetActive(false);
+        body.AddComponent<GUIText>();
+        var gold = body.AddComponent<GoldGUI>();
         gold.iMaxGold = 7;
+        body.SetActive(true);
         Frames(1);
         Assert.Equal("GOLD: 0 / " + target, gold.guiText.text);
     }
