@@ -29,13 +29,13 @@ public class Leadbolt : MonoBehaviour {
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		// Fetches the running Android activity, which the wrapper needs to show the ad; this only
 		// works in an Android build.
-		var campaignCatergory = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		var currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		// The using block releases the Java object reference after the call.
-		using(AndroidJavaObject  imply = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity",campaignCatergory))
+		using(AndroidJavaObject  adWrapper = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity",currentActivity))
 		{					
-			imply.Call("loadAd",advId);
+			adWrapper.Call("loadAd",advId);
 		}	
-		campaignCatergory.Dispose();
+		currentActivity.Dispose();
 		jc.Dispose();
 	}
 }
