@@ -36,12 +36,12 @@ public class StageCompleteMenu : MonoBehaviour {
         if (bIsStageComplete)
         {
             pGameCtrl.SetPause();
-            GUIStyle asd = new GUIStyle();
-            asd.fontSize = 32;
-            asd.normal.textColor = Color.red;
+            GUIStyle style = new GUIStyle();
+            style.fontSize = 32;
+            style.normal.textColor = Color.red;
             
             fY = Screen.height / 10;
-            GUI.TextField(new Rect(fX - (fWidth / 7), fY, fWidth + fWidth / 6, fYHeight), "Congratulations. Level Complete", asd);
+            GUI.TextField(new Rect(fX - (fWidth / 7), fY, fWidth + fWidth / 6, fYHeight), "Congratulations. Level Complete", style);
             fY += fYHeight + Screen.height / 40;
             if (GUI.Button(new Rect(fX, fY, fWidth, fYHeight), "", stMainMenu))
             {

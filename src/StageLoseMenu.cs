@@ -19,10 +19,10 @@ public class StageLoseMenu : MonoBehaviour {
         if (bIsLoseMenu)
         {
             pGameCtrl.SetPause();
-            GUIStyle asd = new GUIStyle();
-            asd.fontSize = 32;
-            asd.normal.textColor = Color.red;
-            GUI.TextField(new Rect(Screen.width / 2 - 100, 30, 400, 40), "You LOOOOOSER!!! HA-HA-HA!!!", asd);
+            GUIStyle style = new GUIStyle();
+            style.fontSize = 32;
+            style.normal.textColor = Color.red;
+            GUI.TextField(new Rect(Screen.width / 2 - 100, 30, 400, 40), "You LOOOOOSER!!! HA-HA-HA!!!", style);
             if (GUI.Button(new Rect(Screen.width / 2 - 200, 80, 400, 130), "Game"))
             {
                 bIsLoseMenu = false;
