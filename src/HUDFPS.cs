@@ -29,8 +29,7 @@ public class HUDFPS : MonoBehaviour
 		{
 			// display two fractional digits (f2 format)
 			float fps = accum/frames;
-			string format = System.String.Format("{0:F2} FPS",fps);
-			guiText.text = format;
+			guiText.text = System.String.Format("{0:F2} FPS",fps);
 			
 			// Below 10 shows red, 10 up to 30 yellow, 30 and above green.
 			if(fps < 10)

@@ -16,17 +16,14 @@ public class LoadingGame : MonoBehaviour
 			// loading scene stays.
 			switch(PlayerPrefs.GetInt("CurrentLevel")){
             case 1:
-                AsyncOperation async1 = Application.LoadLevelAsync("Level1");
                 // Yielding the operation pauses until the new scene has finished loading.
-                yield return async1;
+                yield return Application.LoadLevelAsync("Level1");
                 break;
             case 2:
-                AsyncOperation async2 = Application.LoadLevelAsync("Level2");
-                yield return async2;
+                yield return Application.LoadLevelAsync("Level2");
                 break;
             case 3:
-                AsyncOperation async3 = Application.LoadLevelAsync("Level3");
-                yield return async3;
+                yield return Application.LoadLevelAsync("Level3");
                 break;
 			}																				
     }		
